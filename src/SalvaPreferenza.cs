@@ -11,4 +11,8 @@ public class SalvaPreferenza : MonoBehaviour {
 	void Update () {
 	
 	}
+
+	public void salvalingua(string lingua) {
+		ES2.Save(lingua, "file.txt?tag=lingua");
+	}
 }

@@ -10,6 +10,15 @@ using Xunit;
 public class MenuTests : Screen {
 
 	[Fact]
+	public void ChosenLanguageShowsOnTheCircuitScreen() {
+		Scene.Add<SalvaPreferenza>().salvalingua("INGLESE");
+		var labels = Scene.Add<SELEZIONACIRCUITO_LINGUA>();
+		labels.gameObject.SendMessage("Start");
+		Assert.Equal("SELECT TRACK", labels.T_SELEZIONACIRCUITO.text);
+		Assert.Equal(">>GO BACK", labels.T_INDIETRO.text);
+	}
+
+	[Fact]
 	public void PlayLoadsTheCircuitsAfterTheClickSoundAndQuitQuits() {
 		var menu = Scene.Add<gioca>();
 		menu.avvia();
