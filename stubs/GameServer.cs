@@ -17,14 +17,20 @@ public class GameServer : IDisposable {
 	public readonly string address;
 
 	public GameServer() {
-		var free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
+		int port = FreePort();
 		address = "http://127.0.0.1:" + port + "/";
 		listener.Prefixes.Add("http://+:" + port + "/");
 		listener.Start();
 		Task.Run(Serve);
+	}
+
+	// A port of 127.0.0.1 where nothing listens.
+	public static int FreePort() {
+		var free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		return port;
 	}
 
 	void Serve() {

@@ -90,7 +90,7 @@ public class MenuTests : Screen {
 
 	[Fact]
 	public void FailedBoardRequestIsLoggedAndLeavesTheText() {
-		Proxy("http://127.0.0.1:" + ClosedPort());
+		Proxy("http://127.0.0.1:" + GameServer.FreePort());
 		var board = Scene.Add<SELEZIONACIRCUITIGIRIVELOCI>();
 		board.Tcircuito1.text = "board";
 		var stdout = Console.Out;

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,15 +16,6 @@ public abstract class Screen {
 		Application.quit = false;
 		Selectable.selected = null;
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-	}
-
-	// A port of 127.0.0.1 where nothing listens.
-	protected static int ClosedPort() {
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 
 	protected static void Proxy(string address) {
