@@ -28,7 +28,7 @@ public class SELEZIONACIRCUITO : MonoBehaviour
 	{
 		if (avviatempo == true) {
 			tempo += Time.deltaTime;
-			sorgente.Play();
+			if (!sorgente.isPlaying) sorgente.Play();
 			
 			
 			if (tempo >= tempopulsante) {

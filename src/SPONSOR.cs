@@ -20,7 +20,7 @@ public class SPONSOR : MonoBehaviour {
 	void Update () {
 	    if (avviatempo == true) {
 			tempo += Time.deltaTime;
-			sorgente.Play();
+			if (!sorgente.isPlaying) sorgente.Play();
 			
 			
 			if (tempo >= tempopulsante) {

@@ -159,7 +159,7 @@ public class SegnaIlGiro : MonoBehaviour {
                 temporiferimento = tempo;
                 giroveloce.text = string.Format("{0:00}.{1:00}.{2:00}", minuti, secondi, decimisecondi);
             }
-            if (tempo <= temporiferimento)
+            if (tempo > 0 && tempo <= temporiferimento)
             {
                 giroveloce.text = string.Format("{0:00}.{1:00}.{2:00}", minuti, secondi, decimisecondi);
 	

@@ -36,7 +36,7 @@ public class VARI : MonoBehaviour {
 	        avviatempo = false;
 	      } else {
 	          tempo += Time.deltaTime;
-			sorgente.Play();
+			if (!sorgente.isPlaying) sorgente.Play();
 			
 			
 			if (tempo >= tempopulsante) {

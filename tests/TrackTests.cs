@@ -81,6 +81,9 @@ public class TrackTests : Screen, IDisposable {
 		Scene.Play(2.6f, track);
 		Assert.False(track.T_messaggiogirononvalido.enabled);
 		Assert.Equal(0f, track.tempo);
+		Cross(track, "PARTENZA");
+		Assert.Equal("00.30.00", track.giroveloce.text);
+		Assert.Equal(30f, track.temporiferimento, 1);
 	}
 
 	[Fact]
