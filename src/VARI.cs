@@ -40,9 +40,7 @@ public class VARI : MonoBehaviour {
 			
 			
 			if (tempo >= tempopulsante) {
-				string TvINEW= idauto.text;
-				
-				ES2.Save(TvINEW, "file.txt?tag=idauto");
+				ES2.Save(idauto.text, "file.txt?tag=idauto");
 				ES2.Save(nickname.text, "file.txt?tag=nickname");
 				
 				if (idcircuito == 1)
