@@ -187,13 +187,13 @@ public class SegnaIlGiro : MonoBehaviour {
                             T_messaggiogirononvalido.enabled = false;
                             pulsantecondividi.SetActive(true);
                             
-                               string testomessaggiopush = ""+nickname +" Record lap : "+string.Format("{0:00}.{1:00}.{2:00}", minuti, secondi, decimisecondi)+" "+CONDIVIDIFACEBOOK.nomecircuito+"NEW RECORD TRACK ";
+                               string testomessaggiopush = nickname +" Record lap : "+string.Format("{0:00}.{1:00}.{2:00}", minuti, secondi, decimisecondi)+" "+CONDIVIDIFACEBOOK.nomecircuito+"NEW RECORD TRACK ";
                            
                OneSignal.IdsAvailable((userId, pushToken) => {
                     if (pushToken != null)
                     {
                         var notification = new Dictionary<string, object>();
-                        notification["contents"] = new Dictionary<string, string>() { { "en", ""+testomessaggiopush }};
+                        notification["contents"] = new Dictionary<string, string>() { { "en", testomessaggiopush }};
                         notification["include_player_ids"] = new List<string>() { userId };
                         // Schedule notification for 6 seconds from now.
                         notification["send_after"] = DateTime.Now.ToUniversalTime().AddSeconds(6).ToString("U");
@@ -228,14 +228,14 @@ public class SegnaIlGiro : MonoBehaviour {
 	void registraprestazionesulserver() {
 
 		customUrl = url + Paginacircuito;
-		WWWForm myMUXForm = new WWWForm();
-		myMUXForm.AddField("idcircuito", idcircuito);
-		myMUXForm.AddField("tempogiro", T_NUOVOGIROVEL.text);
-		myMUXForm.AddField("giocatore", nickname);
-		myMUXForm.AddField("tempotime", temporiferimento.ToString());
+		WWWForm datigiro = new WWWForm();
+		datigiro.AddField("idcircuito", idcircuito);
+		datigiro.AddField("tempogiro", T_NUOVOGIROVEL.text);
+		datigiro.AddField("giocatore", nickname);
+		datigiro.AddField("tempotime", temporiferimento.ToString());
 
-		WWW wwwMUX = new WWW(customUrl, myMUXForm);
-		StartCoroutine(WaitForRequest(wwwMUX));
+		WWW wwwdati = new WWW(customUrl, datigiro);
+		StartCoroutine(WaitForRequest(wwwdati));
 	}
 
 	IEnumerator WaitForRequest(WWW www) {
